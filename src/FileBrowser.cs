@@ -51,8 +51,7 @@ public class FileBrowser : PopupBase
 		// Clears the shared list so it ends up matching exactly the rows this scan creates.
 		MovieInfo.Instance.FileList.Clear();
 
-		string dir = string.Empty;
-		dir = "/mnt/sdcard/";
+		string dir = "/mnt/sdcard/";
 		// 動画ファイルの拡張子
 		string[] ext = { "*.mp4", "*.mov", "*.avi", "*.mkv" };
 		
