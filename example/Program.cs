@@ -70,7 +70,7 @@ public static class Program
 			foreach(GameObject row in browser.MovieList)
 				Console.WriteLine((row.transform == UICenterOnChild.Centered ? "> " : "  ") + row.GetComponent<FilePrefab>().FileName);
 			MediaPlayerCtrl player = Theater.Instance.PlayerCtrl;
-			Console.WriteLine($"center {browser.CenterIndex}, selected {MovieInfo.Instance.selectFileInfo?.Path}, captions {MovieInfo.Instance.smiParer.Captions.Count}, "
+			Console.WriteLine($"center {browser.CenterIndex}, selected {MovieInfo.Instance.selectFileInfo?.Path}, captions {MovieInfo.Instance.smiParser.Captions.Count}, "
 				+ $"scene {UnityEngine.SceneManagement.SceneManager.LoadedScene}, player {player.m_strFileName} at {player.GetSeekPosition()}");
 		}
 	}

@@ -29,9 +29,9 @@ public class FilePrefab : MonoBehaviour
 
 	IEnumerator Co_SelectFile()
 	{
-		// Waits until smiParer stops parsing, then shows an ad only if one is ready. It waits for
+		// Waits until smiParser stops parsing, then shows an ad only if one is ready. It waits for
 		// the ad to close before loading the scene.
-		while(MovieInfo.Instance.smiParer.isParsing)
+		while(MovieInfo.Instance.smiParser.isParsing)
 		{
 			yield return 0;
 		}

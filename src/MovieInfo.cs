@@ -12,7 +12,7 @@ public class MovieInfo : MonoBehaviour
 
 	public List<FileInfo> FileList = new();
 	public FileInfo selectFileInfo;
-	public SMIParser smiParer = new();
+	public SMIParser smiParser = new();
 
 	public static MovieInfo Instance
 	{
@@ -30,10 +30,10 @@ public class MovieInfo : MonoBehaviour
 	public void SelectFile(FilePrefab file)
 	{
 		selectFileInfo = new FileInfo { Path = file.Path };
-		smiParer = new();
+		smiParser = new();
 
 		string smi = System.IO.Path.ChangeExtension(file.Path, ".smi");
 		if(System.IO.File.Exists(smi))
-			StartCoroutine(smiParer.Parse(smi));
+			StartCoroutine(smiParser.Parse(smi));
 	}
 }

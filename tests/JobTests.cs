@@ -84,10 +84,10 @@ public class JobTests
 		Advertisement.Ready = Advertisement.isShowing = false;
 		RunFrames();
 		Assert.Equal("PlayMode", SceneManager.LoadedScene);
-		Assert.Equal(new[] { (500, "Hi\nthere"), (900, "Bye now") }, MovieInfo.Instance.smiParer.Captions);
+		Assert.Equal(new[] { (500, "Hi\nthere"), (900, "Bye now") }, MovieInfo.Instance.smiParser.Captions);
 
 		Row("b.mov").SelectFile();
-		Assert.Empty(MovieInfo.Instance.smiParer.Captions);
+		Assert.Empty(MovieInfo.Instance.smiParser.Captions);
 	}
 
 	[Fact]
