@@ -114,7 +114,7 @@ public class FileBrowser : PopupBase
 		else if(MovieInfo.Instance.FileList.Count > 5)
 		{
 			CenterIndex = 3;
-			MovieList[0].GetComponent<UICenterOnChild>().CenterOn(MovieList[3].transform);
+			MovieList[0].GetComponent<UICenterOnChild>().CenterOn(MovieList[CenterIndex].transform);
 		}
 		else
 			CenterIndex = 0;
